@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
-using Telerik.WebControls.Design.WebControls;
 
 namespace Telerik.WebControls.Design.Panelbar
 {

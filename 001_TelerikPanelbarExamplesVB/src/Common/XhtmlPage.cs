@@ -1,0 +1,11 @@
+using System;
+
+namespace Telerik.QuickStart
+{
+	/// <summary>
+	/// The base page of the examples.
+	/// </summary>
+	public class XhtmlPage : System.Web.UI.Page
+	{
+	}
+}
