@@ -76,29 +76,28 @@ RadPanelbar.prototype.Click = function (item)
 		return true;
 	}
 	var postBack = function () { __doPostBack(this.UniqueId, String(item.Index)); }.bind(this);
-	if (this.Slide(item) && !(this.IsFull(item) && this.IsExpanded(item)))
-	{
-		var expand = !this.IsExpanded(item);
-		if (expand && this.Settings.ExpandMode != "MultipleExpandedItems")
-		{
-			this.Collapse(item, this.Settings.CollapseAnimation);
-		}
-		this.Animate(item, expand, expand ? this.Settings.ExpandAnimation : this.Settings.CollapseAnimation, postBack);
-	}
-	else
+	var expand = !this.IsExpanded(item);
+	if (this.IsFull(item) && !expand)
 	{
 		postBack();
+		return false;
 	}
+	if (expand && this.Settings.ExpandMode != "MultipleExpandedItems")
+	{
+		this.Collapse(item, this.Settings.CollapseAnimation);
+	}
+	this.Animate(item, expand, expand ? this.Settings.ExpandAnimation : this.Settings.CollapseAnimation, postBack);
 	return false;
 };
 
-// Collapses the expanded siblings of the item.
+// Collapses the expanded siblings of the item. An item without content is marked expanded or
+// collapsed all the same, so that content added to it on the server shows.
 RadPanelbar.prototype.Collapse = function (item, animation)
 {
 	var siblings = item.parentNode.children;
 	for (var i = 0; i < siblings.length; i++)
 	{
-		if (siblings[i] != item && this.IsExpanded(siblings[i]) && this.Slide(siblings[i]))
+		if (siblings[i] != item && this.IsExpanded(siblings[i]))
 		{
 			this.Animate(siblings[i], false, animation);
 		}
@@ -107,7 +106,15 @@ RadPanelbar.prototype.Collapse = function (item, animation)
 
 RadPanelbar.prototype.Animate = function (item, expand, animation, done)
 {
+	done = done || function () {};
+	item.className = item.className.replace(/ ?\brpExpanded\b/, "") + (expand ? " rpExpanded" : "");
+	this.Save();
 	var slide = this.Slide(item);
+	if (!slide)
+	{
+		done();
+		return;
+	}
 	var full = this.IsFull(item);
 	var ease = RadPanelbar.Easing(animation.Type || "None");
 	var duration = animation.Duration || 0;
@@ -115,8 +122,6 @@ RadPanelbar.prototype.Animate = function (item, expand, animation, done)
 	slide.style.overflow = "hidden";
 	var from = expand ? 0 : slide.offsetHeight;
 	var to = expand ? (full ? this.FullHeight(item) : slide.scrollHeight) : 0;
-	item.className = item.className.replace(/ ?\brpExpanded\b/, "") + (expand ? " rpExpanded" : "");
-	this.Save();
 	var start = new Date().getTime();
 	var step = function ()
 	{
@@ -130,10 +135,7 @@ RadPanelbar.prototype.Animate = function (item, expand, animation, done)
 		slide.style.display = expand ? "block" : "none";
 		slide.style.height = expand && full ? to + "px" : "";
 		slide.style.overflow = expand && full ? "auto" : "";
-		if (done)
-		{
-			done();
-		}
+		done();
 	};
 	step();
 };
