@@ -211,17 +211,11 @@ namespace Telerik.WebControls
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, ("rpLink " + this.CssClass).Trim());
 			writer.AddAttribute(HtmlTextWriterAttribute.Href, this.NavigateUrl.Length > 0 ? this.ResolveUrl(this.NavigateUrl) : "#");
 			writer.RenderBeginTag(HtmlTextWriterTag.A);
-			if (this.ImageUrl.Length > 0)
-			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Class, "rpImage rp" + this.ImagePosition);
-				writer.AddAttribute(HtmlTextWriterAttribute.Src, this.ResolveUrl(this.ImageUrl));
-				writer.AddAttribute(HtmlTextWriterAttribute.Alt, String.Empty);
-				writer.RenderBeginTag(HtmlTextWriterTag.Img);
-				writer.RenderEndTag();
-			}
+			this.RenderImage(writer, RadPanelItemImagePosition.Left);
 			writer.RenderBeginTag(HtmlTextWriterTag.Span);
 			writer.WriteEncodedText(this.Text);
 			writer.RenderEndTag();
+			this.RenderImage(writer, RadPanelItemImagePosition.Right);
 			writer.RenderEndTag();
 
 			if (this.Controls.Count > 0)
@@ -243,6 +237,21 @@ namespace Telerik.WebControls
 				writer.RenderEndTag();
 			}
 			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// Renders the item's image where the header reaches the image's position.
+		/// </summary>
+		private void RenderImage(HtmlTextWriter writer, RadPanelItemImagePosition position)
+		{
+			if (this.ImageUrl.Length > 0 && this.ImagePosition == position)
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, "rpImage rp" + position);
+				writer.AddAttribute(HtmlTextWriterAttribute.Src, this.ResolveUrl(this.ImageUrl));
+				writer.AddAttribute(HtmlTextWriterAttribute.Alt, String.Empty);
+				writer.RenderBeginTag(HtmlTextWriterTag.Img);
+				writer.RenderEndTag();
+			}
 		}
 
 		#endregion
