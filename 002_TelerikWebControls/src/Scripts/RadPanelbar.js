@@ -82,7 +82,8 @@ RadPanelbar.prototype.Click = function (item)
 		postBack();
 		return false;
 	}
-	if (expand && this.Settings.ExpandMode != "MultipleExpandedItems")
+	// ExpandMode is written only when it is not the default, MultipleExpandedItems.
+	if (expand && this.Settings.ExpandMode)
 	{
 		this.Collapse(item, this.Settings.CollapseAnimation);
 	}
