@@ -149,6 +149,8 @@ namespace PanelbarTests
 			ArrayList bound = new ArrayList();
 			panelbar.ItemCreated += delegate(object sender, RadPanelbarEventArgs e) { created.Add(e.Item); };
 			panelbar.ItemDataBound += delegate(object sender, RadPanelbarEventArgs e) { bound.Add(((DataRowView)e.Item.DataItem)["Text"]); };
+			IStateManager items = panelbar.Items;
+			items.TrackViewState();
 			panelbar.DataBind();
 
 			Assert.Equal("p0=Root(p0=Child(p0=Grandchild)) p1=Second root", Texts(panelbar.Items));
@@ -157,6 +159,13 @@ namespace PanelbarTests
 			Assert.Same(panelbar, grandchild.Panelbar);
 			Assert.Equal(4, created.Count);
 			Assert.Equal(new object[] { "Root", "Child", "Grandchild", "Second root" }, bound.ToArray());
+
+			// On postback the bound items come back from view state alone.
+			RadPanelbar restored = new RadPanelbar();
+			((IStateManager)restored.Items).TrackViewState();
+			((IStateManager)restored.Items).LoadViewState(items.SaveViewState());
+			Assert.Equal(Texts(panelbar.Items), Texts(restored.Items));
+			Assert.Equal("/grandchild", restored.FindItemByValue("3").NavigateUrl);
 		}
 
 		[Fact]
