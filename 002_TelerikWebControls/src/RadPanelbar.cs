@@ -10,7 +10,7 @@ using Telerik.WebControls.Design;
 using Telerik.WebControls.Ide.IntelliSense.RadPanelbar;
 using Telerik.WebControls.Serialization.Panelbar;
 
-[assembly: WebResource("Telerik.WebControls.Scripts.RadPanelbar.js", "text/javascript")]
+[assembly: WebResource(Telerik.WebControls.RadPanelbar.ScriptResource, "text/javascript")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("PanelbarTests")]
 
 namespace Telerik.WebControls
@@ -29,7 +29,7 @@ namespace Telerik.WebControls
 	{
 		#region Data Members
 
-		private const string ScriptResource = "Telerik.WebControls.Scripts.RadPanelbar.js";
+		internal const string ScriptResource = "Telerik.WebControls.Scripts.RadPanelbar.js";
 
 		private RadPanelItemCollection _items;
 		private ITemplate _itemTemplate;
