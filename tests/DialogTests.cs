@@ -58,6 +58,15 @@ namespace PanelbarTests
 				Assert.Null(tree.Nodes[0].NextNode);
 				Assert.Equal("Root RadPanelItem 2", tree.Nodes[0].Nodes[0].Text);
 
+				// Once the last node is removed, the grid no longer shows its item for editing.
+				tree.SelectedNode = tree.Nodes[0];
+				click("removeButton");
+				Assert.Null(tree.SelectedNode);
+				foreach (Control control in form.Controls)
+				{
+					Assert.False(control is PropertyGrid && ((PropertyGrid)control).SelectedObject != null);
+				}
+
 				click("btnOK");
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}

@@ -390,8 +390,10 @@ namespace Telerik.WebControls.Design
 
 		private bool EditPanelItems()
 		{
-			RadPanelbarEditorForm dlg = new RadPanelbarEditorForm(this._panelbar);
-			return (dlg.ShowDialog() == DialogResult.OK);
+			using (RadPanelbarEditorForm dlg = new RadPanelbarEditorForm(this._panelbar))
+			{
+				return (dlg.ShowDialog() == DialogResult.OK);
+			}
 		}
 
 		protected override ITemplateEditingFrame CreateTemplateEditingFrame(TemplateEditingVerb verb)

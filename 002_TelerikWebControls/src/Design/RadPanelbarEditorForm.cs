@@ -88,7 +88,7 @@ namespace Telerik.WebControls.Design
 		private void treeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
 		{
 			// An empty or null label means the edit was cancelled or cleared, so the item text is
-			// left as it was.
+			// left as it was and a cleared label is cancelled back to it.
 			if (e.Label != string.Empty && e.Label != null)
 			{
 				RadPanelItem panelItem = (RadPanelItem)e.Node.Tag;
@@ -98,6 +98,10 @@ namespace Telerik.WebControls.Design
 				// The grid is reassigned so it shows the new Text value.
 				this.propertyGrid.SelectedObject = (IRadPanelItemContainer)e.Node.Tag;
 				this.propertyGrid.Update();
+			}
+			else
+			{
+				e.CancelEdit = true;
 			}
 		}
 
@@ -175,6 +179,9 @@ namespace Telerik.WebControls.Design
 				tabs.Remove(itemToDelete);
 			}
 			selected.Remove();
+			// With no node left selected, the grid stops showing the removed item.
+			if (this.treeView.SelectedNode == null)
+				this.propertyGrid.SelectedObject = null;
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)

@@ -177,7 +177,7 @@ namespace Telerik.WebControls.Design.Panelbar
 		{
 			currentImage = hoverImage;
 			Invalidate();
-			base.OnMouseHover(e);
+			base.OnMouseEnter(e);
 		}
 
 		protected override void OnMouseLeave(EventArgs e)
