@@ -25,7 +25,7 @@ namespace Telerik.WebControls.Design
 		/// Recursively mirrors the item hierarchy into tree nodes, tagging each node with its item
 		/// so edits map back.
 		/// </summary>
-		private void CreateNodesFromTabs(RadPanelItemCollection items, TreeNodeCollection nodes)
+		private void CreateNodesFromItems(RadPanelItemCollection items, TreeNodeCollection nodes)
 		{
 			TreeNode node;
 			foreach (RadPanelItem item in items)
@@ -35,7 +35,7 @@ namespace Telerik.WebControls.Design
 				node.Tag = item;
 				nodes.Add(node);
 
-				this.CreateNodesFromTabs(item.Items, node.Nodes);
+				this.CreateNodesFromItems(item.Items, node.Nodes);
 			}
 		}
 
@@ -56,15 +56,15 @@ namespace Telerik.WebControls.Design
 			this.treeView.KeyUp += new System.Windows.Forms.KeyEventHandler(this.treeView_KeyUp);
 			this.btnOK.Click += new EventHandler(this.btnOK_Click);
 			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-			this.addRootItemButton.Click += new EventHandler(this.addRootTabButton_Click);
-			this.addChildItemButton.Click += new EventHandler(this.addChildTabButton_Click);
+			this.addRootItemButton.Click += new EventHandler(this.addRootItemButton_Click);
+			this.addChildItemButton.Click += new EventHandler(this.addChildItemButton_Click);
 			this.removeButton.Click += new EventHandler(this.removeButton_Click);
 			this.btnClose.Click += new EventHandler(this.btnClose_Click);
 			this.label1.Text = "RadPanelBar Builder";
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(600, 425);
 			this.Name = "RadPanelbarEditorForm";
-			this.Load += new EventHandler(this.RadTabStripEditorForm_Load);
+			this.Load += new EventHandler(this.RadPanelbarEditorForm_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -105,9 +105,9 @@ namespace Telerik.WebControls.Design
 			}
 		}
 
-		private void RadTabStripEditorForm_Load(object sender, EventArgs e)
+		private void RadPanelbarEditorForm_Load(object sender, EventArgs e)
 		{
-			this.CreateNodesFromTabs(panelbar.Items, this.treeView.Nodes);
+			this.CreateNodesFromItems(panelbar.Items, this.treeView.Nodes);
 
 			if (this.treeView.Nodes.Count > 0)
 			{
@@ -128,7 +128,7 @@ namespace Telerik.WebControls.Design
 			Close();
 		}
 
-		private void addRootTabButton_Click(object sender, EventArgs e)
+		private void addRootItemButton_Click(object sender, EventArgs e)
 		{
 			RadPanelItem item = new RadPanelItem();
 			this.panelbar.Items.Add(item);
@@ -143,16 +143,16 @@ namespace Telerik.WebControls.Design
 			this.treeView.SelectedNode = this.treeView.Nodes[this.treeView.Nodes.Count - 1];
 		}
 
-		private void addChildTabButton_Click(object sender, EventArgs e)
+		private void addChildItemButton_Click(object sender, EventArgs e)
 		{
 			if (this.treeView.SelectedNode == null)
 				return;
 
-			RadPanelItem selectedTabItem = (RadPanelItem)this.treeView.SelectedNode.Tag;
+			RadPanelItem selectedItem = (RadPanelItem)this.treeView.SelectedNode.Tag;
 			
 			RadPanelItem item = new RadPanelItem();
-			selectedTabItem.Items.Add(item);
-			item.Text = "Child RadPanelItem " + selectedTabItem.Items.Count;
+			selectedItem.Items.Add(item);
+			item.Text = "Child RadPanelItem " + selectedItem.Items.Count;
 
 			TreeNode node = new TreeNode(item.Text);
 			node.Tag = item;
@@ -175,8 +175,8 @@ namespace Telerik.WebControls.Design
 			}
 			else
 			{
-				RadPanelItemCollection tabs =  ((RadPanelItem)selected.Parent.Tag).Items;
-				tabs.Remove(itemToDelete);
+				RadPanelItemCollection items = ((RadPanelItem)selected.Parent.Tag).Items;
+				items.Remove(itemToDelete);
 			}
 			selected.Remove();
 			// With no node left selected, the grid stops showing the removed item.
