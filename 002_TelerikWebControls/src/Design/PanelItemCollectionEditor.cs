@@ -16,7 +16,7 @@ namespace Telerik.WebControls.Design
 		{
 			// The context is used as the service provider here, not the provider argument, and the
 			// instance must be the panelbar itself.
-			IDesignerHost componentHost = (IDesignerHost)((IServiceProvider)context).GetService(typeof(IDesignerHost));
+			IDesignerHost componentHost = (IDesignerHost)context.GetService(typeof(IDesignerHost));
 			IComponent instance = (IComponent)context.Instance;
 			RadPanelbarDesigner designer = (RadPanelbarDesigner)componentHost.GetDesigner(instance);
 			return designer.InvokeItemsCollectionEditor();

@@ -23,9 +23,8 @@ namespace Telerik.WebControls.Design
 		/// </summary>
 		public override bool EditComponent(ITypeDescriptorContext context, object component)
 		{
-			IDesignerHost componentHost = (IDesignerHost)((IServiceProvider)_instance.Site).GetService(typeof(IDesignerHost));
-			RadPanelbar control = (RadPanelbar)_instance;
-			RadPanelbarDesigner designer = (RadPanelbarDesigner)componentHost.GetDesigner(control);
+			IDesignerHost componentHost = (IDesignerHost)_instance.Site.GetService(typeof(IDesignerHost));
+			RadPanelbarDesigner designer = (RadPanelbarDesigner)componentHost.GetDesigner(_instance);
 			return designer.InvokeItemsCollectionEditor();
 		}
 

@@ -41,7 +41,7 @@ namespace Telerik.WebControls.Design
 
 		private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			this.propertyGrid.SelectedObject = (IRadPanelItemContainer)e.Node.Tag;
+			this.propertyGrid.SelectedObject = e.Node.Tag;
 			this.propertyGrid.Update();
 		}
 
@@ -96,7 +96,7 @@ namespace Telerik.WebControls.Design
 
 				e.Node.Text = e.Label;
 				// The grid is reassigned so it shows the new Text value.
-				this.propertyGrid.SelectedObject = (IRadPanelItemContainer)e.Node.Tag;
+				this.propertyGrid.SelectedObject = e.Node.Tag;
 				this.propertyGrid.Update();
 			}
 			else

@@ -69,7 +69,7 @@ namespace Telerik.WebControls.Design.Panelbar
 
 				if (!DesignMode)
 				{
-					BackgroundImage = (Bitmap)GetImageFromResource(backgroundImageSrc);
+					BackgroundImage = GetImageFromResource(backgroundImageSrc);
 					// The control's window region is taken from the background bitmap, so the
 					// button's shape follows that image.
 					Region = BitmapToRegion.Convert((Bitmap)BackgroundImage);
@@ -91,7 +91,7 @@ namespace Telerik.WebControls.Design.Panelbar
 
 				if (!DesignMode)
 				{
-					hoverImage = (Bitmap)GetImageFromResource(hoverImageSrc);
+					hoverImage = GetImageFromResource(hoverImageSrc);
 				}
 			}
 		}
@@ -110,7 +110,7 @@ namespace Telerik.WebControls.Design.Panelbar
 
 				if (!DesignMode)
 				{
-					clickImage = (Bitmap)GetImageFromResource(clickImageSrc);
+					clickImage = GetImageFromResource(clickImageSrc);
 				}
 			}
 		}

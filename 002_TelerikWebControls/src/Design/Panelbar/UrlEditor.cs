@@ -18,7 +18,7 @@ namespace Telerik.WebControls.Design.Panelbar
 		{
 			// Without a Windows Forms editor service there is no way to show a dialog, so the
 			// value is returned unchanged.
-			if (provider != null && (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService)) != null)
+			if (provider != null && provider.GetService(typeof(IWindowsFormsEditorService)) != null)
 			{
 				IComponent instance = null;
 				// When several objects are selected the instance arrives as an array, and only its
@@ -96,14 +96,14 @@ namespace Telerik.WebControls.Design.Panelbar
 
 			// Items that are not sited borrow the site of their owning panelbar; any other unsited
 			// component would fail this cast.
-			ISite site = component.Site != null ? component.Site : ((System.Web.UI.Control)((RadPanelItem)component).Panelbar).Site;
+			ISite site = component.Site != null ? component.Site : ((RadPanelItem)component).Panelbar.Site;
 
 			// Without a site no designer services can be reached, so null is returned and the
 			// caller keeps its value.
 			if (site == null)
 				return null;
 
-			IWebFormsDocumentService webFormsDoc = (IWebFormsDocumentService)((IServiceProvider)site).GetService(typeof(IWebFormsDocumentService));
+			IWebFormsDocumentService webFormsDoc = (IWebFormsDocumentService)site.GetService(typeof(IWebFormsDocumentService));
 
 			if (webFormsDoc != null)
 			{
@@ -112,7 +112,7 @@ namespace Telerik.WebControls.Design.Panelbar
 				baseUrl = webFormsDoc.DocumentUrl;
 			}
 
-			IWebFormsBuilderUIService uiService = (IWebFormsBuilderUIService)((IServiceProvider)site).GetService(typeof(IWebFormsBuilderUIService));
+			IWebFormsBuilderUIService uiService = (IWebFormsBuilderUIService)site.GetService(typeof(IWebFormsBuilderUIService));
 
 			if (uiService != null)
 			{
