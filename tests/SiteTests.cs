@@ -85,7 +85,7 @@ namespace PanelbarTests
 	}
 
 	/// <summary>
-	/// Each example page as a visitor uses it: the first request, then the postback of its job.
+	/// Each example page as a visitor uses it: the first request, then the postback it shows.
 	/// </summary>
 	public class SiteTests : IClassFixture<Site>
 	{

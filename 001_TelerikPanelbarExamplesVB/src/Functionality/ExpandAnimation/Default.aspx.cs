@@ -65,12 +65,11 @@ namespace Telerik.PanelbarExamplesVB.Functionality.ExpandAnimation
 					ddlCollapseType.Items.Add(str);
 				}
 
-				// Indexes 27 and 26 refer to positions in the enum's declared name order, so
-				// reordering or trimming PanelbarAnimationType changes which animation is
-				// preselected, or throws if the list grows shorter.
-				ddlExpandType.SelectedIndex = 27;
+				// Enum.GetNames lists the names in value order, so each animation's value is its
+				// index in both lists.
+				ddlExpandType.SelectedIndex = (int)PanelbarAnimationType.OutElastic;
 				editExpandDuration.Text = "1600";
-				ddlCollapseType.SelectedIndex = 26;
+				ddlCollapseType.SelectedIndex = (int)PanelbarAnimationType.InElastic;
 				editCollapseDuration.Text = "900";
 
 				// Only on the first request; after that the panelbar keeps these settings through
